@@ -905,5 +905,237 @@ namespace App.Resources
         /// </summary>
         public static string GetString375() => Cache[375] ?? DecodeAndCache(375, 7840, 12);
 
+        public static string GetString597() => Cache[597] ?? DecodeAndCache(597, 7852, 0);
+
+        public static string GetString604() => Cache[604] ?? DecodeAndCache(604, 7852, 0);
+
+        public static string GetString611() => Cache[611] ?? DecodeAndCache(611, 7852, 0);
+
+        public static string GetString618() => Cache[618] ?? DecodeAndCache(618, 7852, 0);
+
+        public static string GetString625() => Cache[625] ?? DecodeAndCache(625, 7852, 0);
+
+        public static string GetString632() => Cache[632] ?? DecodeAndCache(632, 7852, 0);
+
+        public static string GetString639() => Cache[639] ?? DecodeAndCache(639, 7852, 0);
+
+        public static string GetString646() => Cache[646] ?? DecodeAndCache(646, 7852, 0);
+
+        public static string GetString653() => Cache[653] ?? DecodeAndCache(653, 7852, 0);
+
+        public static string GetString660() => Cache[660] ?? DecodeAndCache(660, 7852, 0);
+
+        public static string GetString667() => Cache[667] ?? DecodeAndCache(667, 7852, 0);
+
+        public static string GetString674() => Cache[674] ?? DecodeAndCache(674, 7852, 0);
+
+        public static string GetString681() => Cache[681] ?? DecodeAndCache(681, 7852, 0);
+
+        public static string GetString688() => Cache[688] ?? DecodeAndCache(688, 7852, 0);
+
+        public static string GetString1432() => Cache[1432] ?? DecodeAndCache(1432, 7852, 0);
+
+        public static string GetString1433() => Cache[1433] ?? DecodeAndCache(1433, 7852, 0);
+
+        public static string GetString1434() => Cache[1434] ?? DecodeAndCache(1434, 7852, 0);
+
+        public static string GetString1435() => Cache[1435] ?? DecodeAndCache(1435, 7852, 0);
+
+        public static string GetString1436() => Cache[1436] ?? DecodeAndCache(1436, 7852, 0);
+
+        public static string GetString1437() => Cache[1437] ?? DecodeAndCache(1437, 7852, 0);
+
+        public static string GetString1438() => Cache[1438] ?? DecodeAndCache(1438, 7852, 0);
+
+        public static string GetString1439() => Cache[1439] ?? DecodeAndCache(1439, 7852, 0);
+
+        public static string GetString1440() => Cache[1440] ?? DecodeAndCache(1440, 7852, 0);
+
+        public static string GetString1441() => Cache[1441] ?? DecodeAndCache(1441, 7852, 0);
+
+        public static string GetString1442() => Cache[1442] ?? DecodeAndCache(1442, 7852, 0);
+
+        public static string GetString1443() => Cache[1443] ?? DecodeAndCache(1443, 7852, 0);
+
+        public static string GetString1444() => Cache[1444] ?? DecodeAndCache(1444, 7852, 0);
+
+        public static string GetString1445() => Cache[1445] ?? DecodeAndCache(1445, 7852, 0);
+
+        public static string GetString1446() => Cache[1446] ?? DecodeAndCache(1446, 7852, 0);
+
+        public static string GetString1447() => Cache[1447] ?? DecodeAndCache(1447, 7852, 0);
+
+        public static string GetString1448() => Cache[1448] ?? DecodeAndCache(1448, 7852, 0);
+
+        public static string GetString1449() => Cache[1449] ?? DecodeAndCache(1449, 7852, 0);
+
+        public static string GetString1450() => Cache[1450] ?? DecodeAndCache(1450, 7852, 0);
+
+        public static string GetString1451() => Cache[1451] ?? DecodeAndCache(1451, 7852, 0);
+
+        public static string GetString1452() => Cache[1452] ?? DecodeAndCache(1452, 7852, 0);
+
+        public static string GetString1453() => Cache[1453] ?? DecodeAndCache(1453, 7852, 0);
+
+        public static string GetString1454() => Cache[1454] ?? DecodeAndCache(1454, 7852, 0);
+
+        public static string GetString1455() => Cache[1455] ?? DecodeAndCache(1455, 7852, 0);
+
+        public static string GetString1456() => Cache[1456] ?? DecodeAndCache(1456, 7852, 0);
+
+        public static string GetString1457() => Cache[1457] ?? DecodeAndCache(1457, 7852, 0);
+
+        public static string GetString1458() => Cache[1458] ?? DecodeAndCache(1458, 7852, 0);
+
+        public static string GetString1459() => Cache[1459] ?? DecodeAndCache(1459, 7852, 0);
+
+        public static string GetString1460() => Cache[1460] ?? DecodeAndCache(1460, 7852, 0);
+
+        public static string GetString1461() => Cache[1461] ?? DecodeAndCache(1461, 7852, 0);
+
+        public static string GetString1462() => Cache[1462] ?? DecodeAndCache(1462, 7852, 0);
+
+        public static string GetString1463() => Cache[1463] ?? DecodeAndCache(1463, 7852, 0);
+
+        public static string GetString1464() => Cache[1464] ?? DecodeAndCache(1464, 7852, 0);
+
+        public static string GetString1465() => Cache[1465] ?? DecodeAndCache(1465, 7852, 0);
+
+        public static string GetString1466() => Cache[1466] ?? DecodeAndCache(1466, 7852, 0);
+
+        public static string GetString1467() => Cache[1467] ?? DecodeAndCache(1467, 7852, 0);
+
+        public static string HB() => Cache[1580] ?? DecodeAndCache(1580, 44976, 0);
+
+        public static string ON() => Cache[1581] ?? DecodeAndCache(1581, 44976, 0);
+
+        public static string OZ() => Cache[1582] ?? DecodeAndCache(1582, 44976, 0);
+
+        public static string Ok() => Cache[1583] ?? DecodeAndCache(1583, 44976, 0);
+
+        public static string Oz() => Cache[1584] ?? DecodeAndCache(1584, 44976, 0);
+
+        public static string PA() => Cache[1585] ?? DecodeAndCache(1585, 44976, 0);
+
+        public static string PB() => Cache[1586] ?? DecodeAndCache(1586, 44976, 0);
+
+        public static string PC() => Cache[1587] ?? DecodeAndCache(1587, 44976, 0);
+
+        public static string PD() => Cache[1588] ?? DecodeAndCache(1588, 44976, 0);
+
+        public static string PE() => Cache[1589] ?? DecodeAndCache(1589, 44976, 0);
+
+        public static string Pa() => Cache[1590] ?? DecodeAndCache(1590, 44976, 0);
+
+        public static string Pb() => Cache[1591] ?? DecodeAndCache(1591, 44976, 0);
+
+        public static string Pc() => Cache[1592] ?? DecodeAndCache(1592, 44976, 0);
+
+        public static string Pd() => Cache[1593] ?? DecodeAndCache(1593, 44976, 0);
+
+        public static string gN() => Cache[1594] ?? DecodeAndCache(1594, 44976, 0);
+
+        public static string gU() => Cache[1595] ?? DecodeAndCache(1595, 44976, 0);
+
+        public static string gj() => Cache[1596] ?? DecodeAndCache(1596, 44976, 0);
+
+        public static string gq() => Cache[1597] ?? DecodeAndCache(1597, 44976, 0);
+
+        public static string gx() => Cache[1598] ?? DecodeAndCache(1598, 44976, 0);
+
+        public static string oB() => Cache[1599] ?? DecodeAndCache(1599, 44976, 0);
+
+        public static string oE() => Cache[1600] ?? DecodeAndCache(1600, 44976, 0);
+
+        public static string oF() => Cache[1601] ?? DecodeAndCache(1601, 44976, 0);
+
+        public static string oG() => Cache[1602] ?? DecodeAndCache(1602, 44976, 0);
+
+        public static string oH() => Cache[1603] ?? DecodeAndCache(1603, 44976, 0);
+
+        public static string oI() => Cache[1604] ?? DecodeAndCache(1604, 44976, 0);
+
+        public static string oJ() => Cache[1605] ?? DecodeAndCache(1605, 44976, 0);
+
+        public static string oK() => Cache[1606] ?? DecodeAndCache(1606, 44976, 0);
+
+        public static string oL() => Cache[1607] ?? DecodeAndCache(1607, 44976, 0);
+
+        public static string oM() => Cache[1608] ?? DecodeAndCache(1608, 44976, 0);
+
+        public static string oN() => Cache[1609] ?? DecodeAndCache(1609, 44976, 0);
+
+        public static string oO() => Cache[1610] ?? DecodeAndCache(1610, 44976, 0);
+
+        public static string oP() => Cache[1611] ?? DecodeAndCache(1611, 44976, 0);
+
+        public static string oQ() => Cache[1612] ?? DecodeAndCache(1612, 44976, 0);
+
+        public static string oR() => Cache[1613] ?? DecodeAndCache(1613, 44976, 0);
+
+        public static string oS() => Cache[1614] ?? DecodeAndCache(1614, 44976, 0);
+
+        public static string oT() => Cache[1615] ?? DecodeAndCache(1615, 44976, 0);
+
+        public static string oU() => Cache[1616] ?? DecodeAndCache(1616, 44976, 0);
+
+        public static string oV() => Cache[1617] ?? DecodeAndCache(1617, 44976, 0);
+
+        public static string oW() => Cache[1618] ?? DecodeAndCache(1618, 44976, 0);
+
+        public static string oX() => Cache[1619] ?? DecodeAndCache(1619, 44976, 0);
+
+        public static string oY() => Cache[1620] ?? DecodeAndCache(1620, 44976, 0);
+
+        public static string oZ() => Cache[1621] ?? DecodeAndCache(1621, 44976, 0);
+
+        public static string oa() => Cache[1622] ?? DecodeAndCache(1622, 44976, 0);
+
+        public static string oc() => Cache[1623] ?? DecodeAndCache(1623, 44976, 0);
+
+        public static string oe() => Cache[1624] ?? DecodeAndCache(1624, 44976, 0);
+
+        public static string of() => Cache[1625] ?? DecodeAndCache(1625, 44976, 0);
+
+        public static string og() => Cache[1626] ?? DecodeAndCache(1626, 44976, 0);
+
+        public static string oh() => Cache[1627] ?? DecodeAndCache(1627, 44976, 0);
+
+        public static string oi() => Cache[1628] ?? DecodeAndCache(1628, 44976, 0);
+
+        public static string oj() => Cache[1629] ?? DecodeAndCache(1629, 44976, 0);
+
+        public static string ok() => Cache[1630] ?? DecodeAndCache(1630, 44976, 0);
+
+        public static string ol() => Cache[1631] ?? DecodeAndCache(1631, 44976, 0);
+
+        public static string om() => Cache[1632] ?? DecodeAndCache(1632, 44976, 0);
+
+        public static string on() => Cache[1633] ?? DecodeAndCache(1633, 44976, 0);
+
+        public static string oo() => Cache[1634] ?? DecodeAndCache(1634, 44976, 0);
+
+        public static string op() => Cache[1635] ?? DecodeAndCache(1635, 44976, 0);
+
+        public static string oq() => Cache[1636] ?? DecodeAndCache(1636, 44976, 0);
+
+        public static string @or() => Cache[1637] ?? DecodeAndCache(1637, 44976, 0);
+
+        public static string os() => Cache[1638] ?? DecodeAndCache(1638, 44976, 0);
+
+        public static string ot() => Cache[1639] ?? DecodeAndCache(1639, 44976, 0);
+
+        public static string ou() => Cache[1640] ?? DecodeAndCache(1640, 44976, 0);
+
+        public static string ov() => Cache[1641] ?? DecodeAndCache(1641, 44976, 0);
+
+        public static string ow() => Cache[1642] ?? DecodeAndCache(1642, 44976, 0);
+
+        public static string ox() => Cache[1643] ?? DecodeAndCache(1643, 44976, 0);
+
+        public static string oy() => Cache[1644] ?? DecodeAndCache(1644, 44976, 0);
+
+        public static string oz() => Cache[1645] ?? DecodeAndCache(1645, 44976, 0);
+
     }
 }

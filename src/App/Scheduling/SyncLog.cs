@@ -279,7 +279,7 @@ namespace App.Scheduling
 
 namespace Zennovio.Core
 {
-    using App.Resources;
+    using global::App.Resources;
 
     /// <summary>一条日志记录（UI 列表绑定用）。</summary>
     public sealed class SyncLogEntry

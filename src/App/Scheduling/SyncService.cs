@@ -27,7 +27,7 @@ namespace App.Scheduling
         public RunReport ExecuteSync(SyncTask task, AppConfig cfg, DiffPlan plan, CancellationToken token)
         {
             SyncRunner exec = new SyncRunner(task.PathA, task.PathB, token);
-            if (Progress != null) exec.AddProgress(Progress);
+            if (Progress != null) exec.Progress += Progress;
 
             RunReport report = exec.Run(plan);
 

@@ -22,7 +22,7 @@ namespace Zennovio.Localization
 
         public override object ProvideValue(IServiceProvider serviceProvider)
         {
-            return App.Scheduling.Localizer.Get(Key);
+            return global::App.Scheduling.Localizer.Get(Key);
         }
     }
 }

@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using App.Scheduling;
 using Zennovio.Core;
+using LicenseManager = App.Scheduling.LicenseManager;
 
 namespace Zennovio.UI
 {
@@ -95,7 +96,7 @@ namespace Zennovio.UI
             App.Config.MasterEnabled = !App.Config.MasterEnabled;
             ConfigStore.SaveConfig(App.Config);
             RefreshMasterToggle();
-            App.Tray.SetState(App.Config.MasterEnabled ? "idle" : "paused");
+            App.Tray.SetStatus(App.Config.MasterEnabled ? "idle" : "paused");
             App.Tray.ShowBalloon(Localizer.Tr(App.Config.MasterEnabled ? "Balloon_ResumedTitle" : "Balloon_StoppedTitle"),
                 Localizer.Tr(App.Config.MasterEnabled ? "Balloon_ResumedBody" : "Balloon_StoppedBody"));
             FileLogger.Info("总开关: " + (App.Config.MasterEnabled ? "on" : "off"));
@@ -197,7 +198,7 @@ namespace Zennovio.UI
             new ProgressWindow(task, plan, App.Coordinator, _cts) { Owner = this }.ShowDialog();
             Refresh();
             // The tray state comes from the preview's conflict count, not from the run's result.
-            App.Tray.SetState(preview.HasConflict ? "warn" : "ok");
+            App.Tray.SetStatus(preview.HasConflict ? "warn" : "ok");
         }
 
         private async void ActivateButton_Click(object sender, RoutedEventArgs e)
