@@ -203,7 +203,7 @@ namespace Zennovio
             {
                 var status = LicenseManager.GetStatus(Config);
                 var trialEnded = status.Status == LicenseManager.LicenseState.TrialEnded;
-                Tray.ShowBalloon(trialEnded ? Localizer.Get("State_TrialExpired") : "State_LicenseExpired",
+                Tray.ShowBalloon(trialEnded ? Localizer.Get("State_TrialExpired") : Localizer.Get("State_LicenseExpired"),
                     trialEnded ? Localizer.Get("State_TrialExpiredHint") : status.Message);
                 ShowMain();
                 return;

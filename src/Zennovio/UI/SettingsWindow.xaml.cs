@@ -78,6 +78,7 @@ namespace Zennovio.UI
             App.Config.DeepCheck = DeepCheckCheck.IsChecked == true;
             App.Config.RunAtStartup = StartupCheck.IsChecked == true;
             ConfigStore.SaveConfig(App.Config);
+            StartupEntry.Apply(App.Config.RunAtStartup);
             DialogResult = true;
             Close();
         }

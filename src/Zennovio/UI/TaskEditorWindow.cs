@@ -39,8 +39,8 @@ namespace Zennovio.UI
             {
                 var item = ScheduleCombo.Items[i] as ComboBoxItem;
                 if (item?.Tag == null) continue;
-                // Matches by the numeric text of the enum, so "2" selects the item tagged 2. If no
-                // tag matches, the combo keeps its default selection.
+                // Matches by the numeric text of the enum, so Hourly (60) selects the item tagged 60.
+                // If no tag matches, the combo keeps its default selection.
                 if (item.Tag.ToString() == ((int)mode).ToString())
                 {
                     ScheduleCombo.SelectedIndex = i;
