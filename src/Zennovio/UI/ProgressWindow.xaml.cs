@@ -35,6 +35,8 @@ namespace Zennovio.UI
             };
             worker.RunWorkerCompleted += (s, e) =>
             {
+                // The shared service would otherwise report later runs to this finished worker.
+                coordinator.Progress = null;
                 RunReport report = e.Result as RunReport;
                 string detail;
                 // An error takes precedence over the report. A null report counts as incomplete.
