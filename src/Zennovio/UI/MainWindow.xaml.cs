@@ -20,8 +20,7 @@ namespace Zennovio.UI
         public MainWindow()
         {
             InitializeComponent();
-            Version v = typeof(App).Assembly.GetName().Version;
-            VersionText.Text = v == null ? string.Empty : "v" + v.Major + "." + v.Minor + "." + v.Build;
+            VersionText.Text = "v" + UpdateChecker.CurrentVersion();
             Title = "Zennovio " + VersionText.Text;
             Refresh();
         }
