@@ -214,7 +214,7 @@ namespace Zennovio
             foreach (var t in Config.Tasks)
             {
                 if (!t.Enabled) continue;
-                try { if (Coordinator.RunSync(t, Config, System.Threading.CancellationToken.None).Outcome == Priority.None) Tray.SetStatus("State_AllSynced"); }
+                try { if (Coordinator.RunSync(t, Config, System.Threading.CancellationToken.None).Outcome == Zennovio.Core.SyncOutcome.Completed) Tray.SetStatus("State_AllSynced"); }
                 catch (Exception ex) { FileLogger.LogException("Msg_SyncFailLog" + t.Name, ex); Tray.SetStatus("State_LastFailed"); }
             }
         }

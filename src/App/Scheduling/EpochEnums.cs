@@ -21,12 +21,4 @@ namespace App.Scheduling
         FourHours = 240,
         Daily = 1440,
     }
-
-    public enum Priority
-    {
-        None = 0,
-        Low = 1,
-        Normal = 2,
-        High = 3,
-    }
 }

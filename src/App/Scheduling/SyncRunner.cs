@@ -31,16 +31,16 @@ namespace App.Scheduling
         }
 
         /// <summary>
-        /// Outcome is decided in order: cancellation gives Low, any failure without cancellation
-        /// gives Normal, nothing pending gives High, otherwise None stays. Conflicts never count as
-        /// failures here.
+        /// Outcome is decided in order: cancellation gives Canceled, any failure without
+        /// cancellation gives CompletedWithErrors, nothing pending gives NothingToSync, otherwise
+        /// Completed stays. Conflicts never count as failures here.
         /// </summary>
         public RunReport Run(DiffPlan plan)
         {
             var r = new RunReport
             {
                 TaskId = plan.TaskId,
-                Outcome = Priority.None,
+                Outcome = SyncOutcome.Completed,
                 StartUtc = DateTime.UtcNow,
             };
 
@@ -70,7 +70,7 @@ namespace App.Scheduling
                 // finishes; the logged number is how many items ran before stopping.
                 if (_cancel.IsCancellationRequested)
                 {
-                    r.Outcome = Priority.Low;
+                    r.Outcome = SyncOutcome.Canceled;
                     FileLogger.Info(LazyStringTable.oE() + index.ToString() + LazyStringTable.oe());
                     break;
                 }
@@ -86,10 +86,10 @@ namespace App.Scheduling
             }
 
             r.EndUtc = DateTime.UtcNow;
-            if (r.FailCount > 0 && r.Outcome == Priority.None)
-                r.Outcome = Priority.Normal;
-            if (pending.Count == 0 && r.Outcome == Priority.None)
-                r.Outcome = Priority.High;
+            if (r.FailCount > 0 && r.Outcome == SyncOutcome.Completed)
+                r.Outcome = SyncOutcome.CompletedWithErrors;
+            if (pending.Count == 0 && r.Outcome == SyncOutcome.Completed)
+                r.Outcome = SyncOutcome.NothingToSync;
 
             FileLogger.Info(string.Format(CultureInfo.InvariantCulture, LazyStringTable.oF(), plan.TaskId, r.Outcome, r.SuccessCount, r.SkipCount, r.ConflictCount, r.FailCount));
             return r;

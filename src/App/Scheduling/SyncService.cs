@@ -34,13 +34,13 @@ namespace App.Scheduling
             // every run is written to the sync log, including scheduled ones.
             SyncLog.LogRun(task, report);
 
-            if (report.Outcome != Priority.Low)
+            if (report.Outcome != SyncOutcome.Canceled)
             {
                 ScanResult scan = Scan(task, cfg, token);
                 ConfigStore.SaveBaseline(SyncRunner.BuildBaseline(
                     task.Id, scan.SourceFiles, scan.TargetFiles, cfg.DeepCheck));
 
-                if (report.Outcome == Priority.None || report.Outcome == Priority.High)
+                if (report.Outcome == SyncOutcome.Completed || report.Outcome == SyncOutcome.NothingToSync)
                 {
                     task.LastSyncUtc = DateTime.UtcNow;
                     cfg.Tasks.ForEach(delegate(SyncTask t) { if (t.Id == task.Id) t.LastSyncUtc = task.LastSyncUtc; });
@@ -66,7 +66,7 @@ namespace App.Scheduling
                 return new RunReport
                 {
                     TaskId = task.Id,
-                    Outcome = Priority.High,
+                    Outcome = SyncOutcome.NothingToSync,
                     EndUtc = DateTime.UtcNow
                 };
             }

@@ -153,10 +153,18 @@ namespace Zennovio.Core
         public string Message { get; set; }
     }
 
+    public enum SyncOutcome
+    {
+        Completed = 0,
+        Canceled = 1,
+        CompletedWithErrors = 2,
+        NothingToSync = 3,
+    }
+
     public class RunReport
     {
         public string TaskId { get; set; }
-        public Priority Outcome { get; set; }
+        public SyncOutcome Outcome { get; set; }
         public DateTime StartUtc { get; set; }
         public DateTime EndUtc { get; set; }
         public List<SyncResultItem> Items { get; set; }

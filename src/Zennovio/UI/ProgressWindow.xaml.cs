@@ -48,7 +48,7 @@ namespace Zennovio.UI
                 {
                     detail = Localizer.Tr("Progress_Incomplete");
                 }
-                else if (report.Outcome == Priority.Low)
+                else if (report.Outcome == SyncOutcome.Canceled)
                 {
                     detail = Localizer.Tr("Progress_Canceled");
                 }
