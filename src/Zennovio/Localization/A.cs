@@ -157,11 +157,10 @@ namespace App.Scheduling
                 using (FileStream fs = new FileStream(tempPath, FileMode.Create, FileAccess.Write, FileShare.None))
                 using (StreamWriter sw = new StreamWriter(fs, new UTF8Encoding(false)))
                 { sw.Write(content); sw.Flush(); fs.Flush(true); }
-                // File.Move fails when the destination exists on .NET Framework, so the old file
-                // is removed first; a crash between delete and move leaves only the temp file,
-                // which the finally block then removes.
-                if (File.Exists(path)) File.Delete(path);
-                File.Move(tempPath, path);
+                // File.Move fails when the destination exists on .NET Framework, so an existing
+                // file is swapped with File.Replace; if that fails the old file stays as it was.
+                if (File.Exists(path)) File.Replace(tempPath, path, null);
+                else File.Move(tempPath, path);
             }
             finally { if (File.Exists(tempPath)) { try { File.Delete(tempPath); } catch { } } }
         }
