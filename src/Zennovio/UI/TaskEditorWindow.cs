@@ -102,10 +102,12 @@ namespace Zennovio.UI
             var mode = item?.Tag != null ? (SyncInterval)int.Parse(item.Tag.ToString()) : SyncInterval.Never;
 
             var task = _editing ?? new SyncTask();
+            var initial = SourceB.IsChecked == true ? ToggleState.On : ToggleState.Off;
+            bool pairChanged = task.PathA != ConfigStore.NormalizePath(pathA) || task.PathB != ConfigStore.NormalizePath(pathB) || task.InitialSource != initial;
             task.Name  = name;
             task.PathA = ConfigStore.NormalizePath(pathA);
             task.PathB = ConfigStore.NormalizePath(pathB);
-            task.InitialSource = SourceB.IsChecked == true ? ToggleState.On : ToggleState.Off;
+            task.InitialSource = initial;
             task.Schedule = mode;
 
             // Only a new task is appended; an edited task is the same object already in
@@ -114,11 +116,12 @@ namespace Zennovio.UI
                 App.Config.Tasks.Add(task);
 
             // 路径/方向可能变了，旧的同步基线已无意义。
-            if (_editing != null)
+            if (_editing != null && pairChanged)
             {
-                // An edited task may now point at different folders or a different initial side,
-                // so its stored baseline no longer describes the pair; dropping it and clearing
-                // LastSyncUtc makes the next run behave like a first sync.
+                // An edited task that now points at different folders or a different initial side
+                // has a stored baseline that no longer describes the pair; dropping it and clearing
+                // LastSyncUtc makes the next run behave like a first sync. A change of name or
+                // schedule alone keeps the baseline.
                 ConfigStore.DeleteBaseline(task.Id);
                 task.LastSyncUtc = null;
             }
