@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using App.Resources;
 using Microsoft.Data.Sqlite;
@@ -164,9 +165,9 @@ namespace App.Scheduling
                             {
                                 DateTime ts;
                                 // Unparseable times become MinValue rather than dropping the row.
-                                // TryParse returns a Local or Unspecified kind here, so TimeLocal
-                                // does not convert these values again.
-                                if (!DateTime.TryParse(reader.GetString(1), out ts))
+                                // The stored text is UTC, so it is read back with a UTC kind and
+                                // TimeLocal converts it to local time.
+                                if (!DateTime.TryParse(reader.GetString(1), CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out ts))
                                 {
                                     ts = DateTime.MinValue;
                                 }
