@@ -113,8 +113,10 @@ namespace Zennovio
             // gone or not loaded.
             if (_mainWindow == null || !_mainWindow.IsLoaded)
             {
-                _mainWindow = new MainWindow();
-                _mainWindow.Closed += (s, e) => _mainWindow = null;
+                var created = new MainWindow();
+                _mainWindow = created;
+                // Cleared only while it still points at this window, as in ReloadUi.
+                _mainWindow.Closed += (s, e) => { if (ReferenceEquals(_mainWindow, created)) _mainWindow = null; };
             }
 
             _mainWindow.Show();
