@@ -40,7 +40,7 @@ namespace App.Scheduling
         {
             if (string.IsNullOrEmpty(message)) return;
             string line = string.Format(CultureInfo.InvariantCulture,
-                "{0:u} [{1}] {2}", DateTime.Now, level, message);
+                "{0:u} [{1}] {2}", DateTime.UtcNow, level, message);
 
             lock (Sync)
             {

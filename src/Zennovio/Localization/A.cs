@@ -171,9 +171,10 @@ namespace App.Scheduling
             if (string.IsNullOrWhiteSpace(path)) return path;
             string trimmed = path.Trim().TrimEnd('\\', '/');
             // Trimming separators from a bare root such as "C:\" or "/" leaves too little, so the
-            // original root is returned instead; for "C:\" the trim gives "C:", which is kept as
-            // is.
+            // original root is returned instead; for "C:\" the trim gives "C:", which would name
+            // the drive's current folder, so the separator is put back.
             if (trimmed.Length == 0) return Path.GetPathRoot(path);
+            if (trimmed.EndsWith(":")) return trimmed + "\\";
             return trimmed;
         }
     }

@@ -194,10 +194,10 @@ namespace Zennovio.UI
                 return;
             }
 
-            new ProgressWindow(task, plan, App.Coordinator, _cts) { Owner = this }.ShowDialog();
+            bool synced = new ProgressWindow(task, plan, App.Coordinator, _cts) { Owner = this }.ShowDialog() == true;
             Refresh();
-            // The tray state comes from the preview's conflict count, not from the run's result.
-            App.Tray.SetStatus(preview.HasConflict ? "warn" : "ok");
+            // A canceled or failed run, or conflicts in the preview, leave the tray in the warning state.
+            App.Tray.SetStatus(synced && !preview.HasConflict ? "ok" : "warn");
         }
 
         private async void ActivateButton_Click(object sender, RoutedEventArgs e)

@@ -59,7 +59,8 @@ namespace Zennovio.UI
                 }
                 // The warning icon is used only when a report exists and has failures.
                 MessageBox.Show(detail, Localizer.Tr("Progress_ResultTitle"), MessageBoxButton.OK, report != null && report.FailCount > 0 ? MessageBoxImage.Warning : MessageBoxImage.Information);
-                DialogResult = true;
+                // True only for a run that finished without error, cancellation or failed items.
+                DialogResult = e.Error == null && report != null && report.Outcome != SyncOutcome.Canceled && report.FailCount == 0;
                 Close();
             };
             worker.RunWorkerAsync();
