@@ -63,6 +63,9 @@ namespace Zennovio.UI
                 DialogResult = e.Error == null && report != null && report.Outcome != SyncOutcome.Canceled && report.FailCount == 0;
                 Close();
             };
+            // Closing the window during a run acts as Cancel: the window stays until the worker
+            // reports, since setting DialogResult on a closed window would throw.
+            Closing += (s, e) => { if (worker.IsBusy) { e.Cancel = true; Cancel_Click(s, null); } };
             worker.RunWorkerAsync();
         }
 
