@@ -102,11 +102,13 @@ namespace Zennovio.UI
             var mode = item?.Tag != null ? (SyncInterval)int.Parse(item.Tag.ToString()) : SyncInterval.Never;
 
             var task = _editing ?? new SyncTask();
+            var normalizedA = ConfigStore.NormalizePath(pathA);
+            var normalizedB = ConfigStore.NormalizePath(pathB);
             var initial = SourceB.IsChecked == true ? ToggleState.On : ToggleState.Off;
-            bool pairChanged = task.PathA != ConfigStore.NormalizePath(pathA) || task.PathB != ConfigStore.NormalizePath(pathB) || task.InitialSource != initial;
+            bool pairChanged = task.PathA != normalizedA || task.PathB != normalizedB || task.InitialSource != initial;
             task.Name  = name;
-            task.PathA = ConfigStore.NormalizePath(pathA);
-            task.PathB = ConfigStore.NormalizePath(pathB);
+            task.PathA = normalizedA;
+            task.PathB = normalizedB;
             task.InitialSource = initial;
             task.Schedule = mode;
 
