@@ -59,8 +59,8 @@ namespace Zennovio.UI
                 }
                 // The warning icon is used only when a report exists and has failures.
                 MessageBox.Show(detail, Localizer.Tr("Progress_ResultTitle"), MessageBoxButton.OK, report != null && report.FailCount > 0 ? MessageBoxImage.Warning : MessageBoxImage.Information);
-                // True only for a run that finished without error, cancellation or failed items.
-                DialogResult = e.Error == null && report != null && report.Outcome != SyncOutcome.Canceled && report.FailCount == 0;
+                // True only for the outcomes that SyncService counts as a finished sync.
+                DialogResult = e.Error == null && report != null && (report.Outcome == SyncOutcome.Completed || report.Outcome == SyncOutcome.NothingToSync);
                 Close();
             };
             // Closing the window during a run acts as Cancel: the window stays until the worker
