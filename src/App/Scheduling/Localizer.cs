@@ -197,10 +197,6 @@ namespace App.Scheduling
             return key;
         }
 
-        public static string c(string key) => Get(key);
-
-        public static string Get1(string key, object arg) => Tr(key, arg);
-
         public static string Tr(string key, params object[] args)
         {
             return args == null || args.Length == 0 ? Get(key) : string.Format(Get(key), args);

@@ -110,15 +110,15 @@ namespace App.Scheduling
                 {
                     case DiffKind.CopyAToB:
                         item.Ok = CopyFile(_rootA, _rootB, diff.Path, diff.Source);
-                        item.Message = item.Ok ? Localizer.c(LazyStringTable.gj()) : Localizer.c(LazyStringTable.gq());
+                        item.Message = item.Ok ? Localizer.Get(LazyStringTable.gj()) : Localizer.Get(LazyStringTable.gq());
                         break;
                     case DiffKind.CopyBToA:
                         item.Ok = CopyFile(_rootB, _rootA, diff.Path, diff.Source);
-                        item.Message = item.Ok ? Localizer.c(LazyStringTable.gN()) : Localizer.c(LazyStringTable.gq());
+                        item.Message = item.Ok ? Localizer.Get(LazyStringTable.gN()) : Localizer.Get(LazyStringTable.gq());
                         break;
                     case DiffKind.Conflict:
                         item.Ok = ResolveConflict(diff);
-                        item.Message = item.Ok ? Localizer.c(LazyStringTable.gU()) : Localizer.c(LazyStringTable.gx());
+                        item.Message = item.Ok ? Localizer.Get(LazyStringTable.gU()) : Localizer.Get(LazyStringTable.gx());
                         break;
                     case DiffKind.DeleteIgnored:
                         item.Ok = true;
@@ -130,7 +130,7 @@ namespace App.Scheduling
                         break;
                     default:
                         item.Ok = true;
-                        item.Message = Localizer.c(LazyStringTable.HB());
+                        item.Message = Localizer.Get(LazyStringTable.HB());
                         break;
                 }
             }

@@ -45,7 +45,7 @@ namespace App.Scheduling
             _notifyIcon = new NotifyIcon
             {
                 Icon = _defaultIcon,
-                Text = Localizer.c(LazyStringTable.GetString226()),
+                Text = Localizer.Get(LazyStringTable.GetString226()),
                 Visible = true,
             };
 
@@ -57,13 +57,13 @@ namespace App.Scheduling
         public void BuildMenu()
         {
             var menu = new ContextMenuStrip();
-            menu.Items.Add(Localizer.c(LazyStringTable.GetString175()), null, OnOpenClick);
-            menu.Items.Add(Localizer.c(LazyStringTable.GetString182()), null, OnSyncClick);
+            menu.Items.Add(Localizer.Get(LazyStringTable.GetString175()), null, OnOpenClick);
+            menu.Items.Add(Localizer.Get(LazyStringTable.GetString182()), null, OnSyncClick);
             menu.Items.Add(new ToolStripSeparator());
-            menu.Items.Add(Localizer.c(LazyStringTable.GetString189()), null, OnLogClick); // log
-            menu.Items.Add(Localizer.c(LazyStringTable.GetString190()), null, OnSettingsClick); // settings
+            menu.Items.Add(Localizer.Get(LazyStringTable.GetString189()), null, OnLogClick); // log
+            menu.Items.Add(Localizer.Get(LazyStringTable.GetString190()), null, OnSettingsClick); // settings
             menu.Items.Add(new ToolStripSeparator());
-            menu.Items.Add(Localizer.c(LazyStringTable.GetString191()), null, OnExitClick); // exit
+            menu.Items.Add(Localizer.Get(LazyStringTable.GetString191()), null, OnExitClick); // exit
 
             // The old menu is disposed only after the new one is attached, so the icon always has
             // a menu.
@@ -83,10 +83,10 @@ namespace App.Scheduling
             // The tooltip text is limited by NotifyIcon to a short length and setting longer text
             // throws, so localised strings must stay short.
             _notifyIcon.Text = status == LazyStringTable.GetString1()
-                ? Localizer.c(LazyStringTable.GetString219())
+                ? Localizer.Get(LazyStringTable.GetString219())
                 : (status == LazyStringTable.GetString12()
-                    ? Localizer.c(LazyStringTable.GetString212())
-                    : (status == LazyStringTable.GetString10() ? Localizer.c(LazyStringTable.GetString205()) : Localizer.c(LazyStringTable.GetString198())));
+                    ? Localizer.Get(LazyStringTable.GetString212())
+                    : (status == LazyStringTable.GetString10() ? Localizer.Get(LazyStringTable.GetString205()) : Localizer.Get(LazyStringTable.GetString198())));
         }
 
         public void ShowBalloon(string title, string text)

@@ -22,7 +22,7 @@ namespace Zennovio.UI
             // When active, the detail shows the status message followed by the masked key on a new
             // line.
             StatusDetail.Text = active
-                ? status.Message + "\n" + Localizer.Get1("Act_KeyLine", MaskKey(App.Config.LicenseKey))
+                ? status.Message + "\n" + Localizer.Tr("Act_KeyLine", MaskKey(App.Config.LicenseKey))
                 : Localizer.Get("Act_InactiveDetail");
             DeactivateButton.Visibility = active ? Visibility.Visible : Visibility.Collapsed;
             ActivateButton.Content = active ? Localizer.Get("Act_Reactivate") : Localizer.Get("Act_Activate");

@@ -65,7 +65,7 @@ namespace Zennovio.UI
 
             var items = SyncLog.Query(from, null, taskName, level, keyword, QueryLimit);
             LogGrid.ItemsSource = items;
-            CountText.Text = items.Count >= QueryLimit ? Localizer.Get1("Log_CountLimit", items.Count) : Localizer.Get1("Log_Count", items.Count);
+            CountText.Text = items.Count >= QueryLimit ? Localizer.Tr("Log_CountLimit", items.Count) : Localizer.Tr("Log_Count", items.Count);
         }
 
         private void QueryButton_Click(object sender, RoutedEventArgs e) { Query(); }
