@@ -14,10 +14,7 @@ namespace App.Scheduling
     /// </summary>
     public static class SyncLog
     {
-        /// <summary>
-        /// MaxRows and RetentionDays are not read; Prune passes the literals 5000 and 90, so
-        /// changing these constants changes nothing.
-        /// </summary>
+        /// <summary>Prune keeps at most MaxRows rows, none older than RetentionDays.</summary>
         private const int MaxRows = 5000;
         private static readonly object SyncRoot = new object();
         private const int RetentionDays = 90;
@@ -261,12 +258,12 @@ namespace App.Scheduling
                     command.CommandText = LazyStringTable.oz();
                     // The same command is reused, so the parameter added here stays attached when
                     // the second statement runs.
-                    command.Parameters.AddWithValue(LazyStringTable.PA(), 5000);
+                    command.Parameters.AddWithValue(LazyStringTable.PA(), MaxRows);
                     command.ExecuteNonQuery();
 
                     // 再按保留天数裁。
                     command.CommandText = LazyStringTable.Pa();
-                    command.Parameters.AddWithValue(LazyStringTable.PB(), DateTime.UtcNow.AddDays(-90).ToString(LazyStringTable.ON()));
+                    command.Parameters.AddWithValue(LazyStringTable.PB(), DateTime.UtcNow.AddDays(-RetentionDays).ToString(LazyStringTable.ON()));
                     command.ExecuteNonQuery();
                 }
             }
