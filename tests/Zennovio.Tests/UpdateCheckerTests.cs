@@ -51,7 +51,7 @@ namespace Zennovio.Tests
             UpdateChecker.UpdateCheckResult newer = CheckAgainst("99.1.0");
             Assert.False(newer.Failed);
             Assert.True(newer.UpdateAvailable);
-            Assert.Equal("99.1.0", newer.LatestMinVersion);
+            Assert.Equal("99.1.0", newer.LatestVersion);
 
             UpdateChecker.UpdateCheckResult same = CheckAgainst(UpdateChecker.CurrentVersion());
             Assert.False(same.Failed);

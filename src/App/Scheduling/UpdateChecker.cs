@@ -15,7 +15,7 @@ namespace App.Scheduling
         {
             public bool Failed { get; set; }
             public bool UpdateAvailable { get; set; }
-            public string LatestMinVersion { get; set; }
+            public string LatestVersion { get; set; }
             public string CurrentVersion { get; set; }
         }
 
@@ -40,7 +40,7 @@ namespace App.Scheduling
                 using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
                     latest = reader.ReadToEnd().Trim();
 
-                result.LatestMinVersion = latest;
+                result.LatestVersion = latest;
                 result.UpdateAvailable = Version.Parse(latest) > Version.Parse(result.CurrentVersion);
             }
             catch (Exception)

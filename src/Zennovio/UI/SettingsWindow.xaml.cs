@@ -113,7 +113,7 @@ namespace Zennovio.UI
                 return;
             }
             if (result.UpdateAvailable)
-                ShowStatus(Localizer.Tr("About_HasUpdate", result.LatestMinVersion), "AccentBrush");
+                ShowStatus(Localizer.Tr("About_HasUpdate", result.LatestVersion), "AccentBrush");
             else
                 ShowStatus(Localizer.Tr("About_UpToDate", result.CurrentVersion), "MutedBrush");
         }
