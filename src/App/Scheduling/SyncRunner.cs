@@ -37,7 +37,7 @@ namespace App.Scheduling
         /// </summary>
         public RunReport Run(DiffPlan plan)
         {
-            var r = new RunReport
+            var report = new RunReport
             {
                 TaskId = plan.TaskId,
                 Outcome = SyncOutcome.Completed,
@@ -48,20 +48,20 @@ namespace App.Scheduling
             // count as skipped. Example: 3 equal, 2 selected copies, 1 unselected copy, 1 conflict
             // gives 3 pending and SkipCount 1.
             var pending = new List<DiffItem>();
-            foreach (var i in plan.Items)
+            foreach (var diff in plan.Items)
             {
-                if (i.Kind == DiffKind.Equal)
+                if (diff.Kind == DiffKind.Equal)
                     continue;
-                if (i.Kind == DiffKind.Conflict)
+                if (diff.Kind == DiffKind.Conflict)
                 {
                     // 冲突无论勾选与否都处理。
-                    pending.Add(i);
+                    pending.Add(diff);
                     continue;
                 }
-                if (i.Selected)
-                    pending.Add(i);
+                if (diff.Selected)
+                    pending.Add(diff);
                 else
-                    r.SkipCount++;
+                    report.SkipCount++;
             }
 
             for (var index = 0; index < pending.Count; index++)
@@ -70,29 +70,29 @@ namespace App.Scheduling
                 // finishes; the logged number is how many items ran before stopping.
                 if (_cancel.IsCancellationRequested)
                 {
-                    r.Outcome = SyncOutcome.Canceled;
+                    report.Outcome = SyncOutcome.Canceled;
                     FileLogger.Info(LazyStringTable.oE() + index.ToString() + LazyStringTable.oe());
                     break;
                 }
 
-                var i = pending[index];
+                var diff = pending[index];
                 // Progress is 1-based, reaching (Count, Count) on the last item; it is raised
                 // before the item runs, on the caller's thread.
-                Progress?.Invoke(index + 1, pending.Count, i.Path);
+                Progress?.Invoke(index + 1, pending.Count, diff.Path);
 
-                var item = ExecuteItem(i);
-                r.Items.Add(item);
-                Tally(r, item);
+                var item = ExecuteItem(diff);
+                report.Items.Add(item);
+                Tally(report, item);
             }
 
-            r.EndUtc = DateTime.UtcNow;
-            if (r.FailCount > 0 && r.Outcome == SyncOutcome.Completed)
-                r.Outcome = SyncOutcome.CompletedWithErrors;
-            if (pending.Count == 0 && r.Outcome == SyncOutcome.Completed)
-                r.Outcome = SyncOutcome.NothingToSync;
+            report.EndUtc = DateTime.UtcNow;
+            if (report.FailCount > 0 && report.Outcome == SyncOutcome.Completed)
+                report.Outcome = SyncOutcome.CompletedWithErrors;
+            if (pending.Count == 0 && report.Outcome == SyncOutcome.Completed)
+                report.Outcome = SyncOutcome.NothingToSync;
 
-            FileLogger.Info(string.Format(CultureInfo.InvariantCulture, LazyStringTable.oF(), plan.TaskId, r.Outcome, r.SuccessCount, r.SkipCount, r.ConflictCount, r.FailCount));
-            return r;
+            FileLogger.Info(string.Format(CultureInfo.InvariantCulture, LazyStringTable.oF(), plan.TaskId, report.Outcome, report.SuccessCount, report.SkipCount, report.ConflictCount, report.FailCount));
+            return report;
         }
 
         private SyncResultItem ExecuteItem(DiffItem diff)

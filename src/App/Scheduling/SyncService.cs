@@ -15,8 +15,8 @@ namespace App.Scheduling
 
             ScanResult scan = Scan(task, cfg, token);
 
-            DiffPlanner engine = new DiffPlanner(baseline == null, task.InitialSource, cfg.DeepCheck);
-            DiffPlan plan = engine.Plan(task.Id, scan.SourceFiles, scan.TargetFiles, baseline);
+            DiffPlanner planner = new DiffPlanner(baseline == null, task.InitialSource, cfg.DeepCheck);
+            DiffPlan plan = planner.Plan(task.Id, scan.SourceFiles, scan.TargetFiles, baseline);
 
             // skipped files are displayed as a separate informational item
             plan.Items.AddRange(BuildSkipItems(scan));
@@ -26,10 +26,10 @@ namespace App.Scheduling
         /// <summary>Executes the plan and saves the new baseline.</summary>
         public RunReport ExecuteSync(SyncTask task, AppConfig cfg, DiffPlan plan, CancellationToken token)
         {
-            SyncRunner exec = new SyncRunner(task.PathA, task.PathB, token);
-            if (Progress != null) exec.Progress += Progress;
+            SyncRunner runner = new SyncRunner(task.PathA, task.PathB, token);
+            if (Progress != null) runner.Progress += Progress;
 
-            RunReport report = exec.Run(plan);
+            RunReport report = runner.Run(plan);
 
             // every run is written to the sync log, including scheduled ones.
             SyncLog.LogRun(task, report);
@@ -76,14 +76,14 @@ namespace App.Scheduling
 
         private static ScanResult Scan(SyncTask task, AppConfig cfg, CancellationToken token)
         {
-            FileScanner scanner = new FileScanner(cfg.SkipHiddenFiles, cfg.SyncEmptyDirectories, cfg.DeepCheck);
-            FileScanner scanner2 = new FileScanner(cfg.SkipHiddenFiles, cfg.SyncEmptyDirectories, cfg.DeepCheck);
+            FileScanner scannerA = new FileScanner(cfg.SkipHiddenFiles, cfg.SyncEmptyDirectories, cfg.DeepCheck);
+            FileScanner scannerB = new FileScanner(cfg.SkipHiddenFiles, cfg.SyncEmptyDirectories, cfg.DeepCheck);
 
             ScanResult result = new ScanResult();
-            result.SourceFiles = scanner.Scan(task.PathA, token);
-            result.TargetFiles = scanner2.Scan(task.PathB, token);
-            result.SourceSkipped = scanner.Warnings;
-            result.TargetSkipped = scanner2.Warnings;
+            result.SourceFiles = scannerA.Scan(task.PathA, token);
+            result.TargetFiles = scannerB.Scan(task.PathB, token);
+            result.SourceSkipped = scannerA.Warnings;
+            result.TargetSkipped = scannerB.Warnings;
 
             return result;
         }
