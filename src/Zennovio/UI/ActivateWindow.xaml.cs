@@ -36,9 +36,9 @@ namespace Zennovio.UI
         private static string MaskKey(string key)
         {
             if (string.IsNullOrWhiteSpace(key)) return "—";
-            var n = key.Replace("-", "");
-            if (n.Length < 8) return "****";
-            return n.Substring(0, 4) + "-****-****-****-" + n.Substring(n.Length - 4);
+            var plain = key.Replace("-", "");
+            if (plain.Length < 8) return "****";
+            return plain.Substring(0, 4) + "-****-****-****-" + plain.Substring(plain.Length - 4);
         }
 
         private void CopyButton_Click(object sender, RoutedEventArgs e)
@@ -57,9 +57,9 @@ namespace Zennovio.UI
             ActivateButton.IsEnabled = false;
             try
             {
-                string web;
-                var ok = LicenseManager.Activate(App.Config, key, email, out web);
-                MessageBox.Show(web, Localizer.Get(ok ? "Act_Ok" : "Act_Fail"), MessageBoxButton.OK,
+                string message;
+                var ok = LicenseManager.Activate(App.Config, key, email, out message);
+                MessageBox.Show(message, Localizer.Get(ok ? "Act_Ok" : "Act_Fail"), MessageBoxButton.OK,
                     ok ? MessageBoxImage.Information : MessageBoxImage.Warning);
                 if (ok)
                 {
@@ -75,9 +75,9 @@ namespace Zennovio.UI
         {
             if (MessageBox.Show(Localizer.Get("Act_DeactivateConfirm"), Localizer.Get("Act_Deactivate"),
                 MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes) return;
-            string web;
-            var ok = LicenseManager.Deactivate(App.Config, out web);
-            MessageBox.Show(web, Localizer.Get(ok ? "Act_Released" : "Act_ReleaseFail"), MessageBoxButton.OK,
+            string message;
+            var ok = LicenseManager.Deactivate(App.Config, out message);
+            MessageBox.Show(message, Localizer.Get(ok ? "Act_Released" : "Act_ReleaseFail"), MessageBoxButton.OK,
                 ok ? MessageBoxImage.Information : MessageBoxImage.Warning);
             // After a release the dialog result is set, but this code makes no explicit Close
             // call.
