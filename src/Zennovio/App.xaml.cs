@@ -49,12 +49,12 @@ namespace Zennovio
             // The licence refresh runs on a pool thread so startup does not wait on it. The main
             // window refresh is marshalled back to the UI dispatcher, and it is skipped when no
             // window is open.
-            var licenseRefresh = new System.Threading.WaitCallback(_ =>
+            var licenseRefresh = new WaitCallback(_ =>
             {
                 LicenseManager.RefreshLicenseIfDue(Config, 24);
                 Dispatcher.BeginInvoke(new Action(() => _mainWindow?.Refresh()));
             });
-            System.Threading.ThreadPool.QueueUserWorkItem(licenseRefresh);
+            ThreadPool.QueueUserWorkItem(licenseRefresh);
 
             Tray = new TrayIcon();
             Tray.Open += () => ShowMain();
@@ -101,7 +101,7 @@ namespace Zennovio
             try
             {
                 var culture = new CultureInfo(Localizer.ResolvedCultureName());
-                System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+                Thread.CurrentThread.CurrentUICulture = culture;
                 CultureInfo.DefaultThreadCurrentUICulture = culture;
             }
             catch { }
@@ -120,8 +120,8 @@ namespace Zennovio
             }
 
             _mainWindow.Show();
-            if (_mainWindow.WindowState == System.Windows.WindowState.Minimized)
-                _mainWindow.WindowState = System.Windows.WindowState.Normal;
+            if (_mainWindow.WindowState == WindowState.Minimized)
+                _mainWindow.WindowState = WindowState.Normal;
             _mainWindow.Activate();
         }
 
@@ -147,9 +147,9 @@ namespace Zennovio
             // AllowClose comes before Close, presumably so the old window really closes.
             old.AllowClose();
             var fresh = new MainWindow();
-            if (old.WindowState == System.Windows.WindowState.Normal)
+            if (old.WindowState == WindowState.Normal)
             {
-                fresh.WindowStartupLocation = System.Windows.WindowStartupLocation.Manual;
+                fresh.WindowStartupLocation = WindowStartupLocation.Manual;
                 fresh.Left = old.Left;
                 fresh.Top = old.Top;
                 fresh.Width = old.Width;
@@ -177,8 +177,7 @@ namespace Zennovio
         {
             Dispatcher.Invoke(() =>
             {
-                var w = new SettingsWindow();
-                w.ShowDialog();
+                new SettingsWindow().ShowDialog();
                 ReloadUiIfNeeded();
                 _mainWindow?.Refresh();
             });
@@ -188,8 +187,7 @@ namespace Zennovio
         {
             Dispatcher.Invoke(() =>
             {
-                var w = new LogViewerWindow();
-                w.ShowDialog();
+                new LogViewerWindow().ShowDialog();
                 ReloadUiIfNeeded();
             });
         }
@@ -216,7 +214,7 @@ namespace Zennovio
             foreach (var t in Config.Tasks)
             {
                 if (!t.Enabled) continue;
-                try { if (Coordinator.RunSync(t, Config, System.Threading.CancellationToken.None).Outcome == Zennovio.Core.SyncOutcome.Completed) Tray.SetStatus("State_AllSynced"); }
+                try { if (Coordinator.RunSync(t, Config, CancellationToken.None).Outcome == Zennovio.Core.SyncOutcome.Completed) Tray.SetStatus("State_AllSynced"); }
                 catch (Exception ex) { FileLogger.LogException("Msg_SyncFailLog" + t.Name, ex); Tray.SetStatus("State_LastFailed"); }
             }
         }
@@ -232,7 +230,7 @@ namespace Zennovio
                 // start after a first sync. The interval is the enum value read as minutes.
                 if (!t.Enabled || t.Schedule == SyncInterval.Never) continue;
                 if (!t.LastSyncUtc.HasValue || (now - t.LastSyncUtc.Value).TotalMinutes < (int)t.Schedule) continue;
-                try { Coordinator.RunSync(t, Config, System.Threading.CancellationToken.None); }
+                try { Coordinator.RunSync(t, Config, CancellationToken.None); }
                 catch (Exception ex) { FileLogger.LogException("Msg_ScheduleSyncFailLog" + t.Name, ex); }
             }
         }
