@@ -47,10 +47,8 @@ namespace Zennovio.UI
                     ActivateButton.Content = Localizer.Tr("Main_ManageLicense");
                     // A licensed state uses warning brushes only when ShowWarning is set.
                     // Otherwise it gets a neutral background with blue text.
-                    Brush actedBg = lic.ShowWarning ? (Brush)FindResource("WarnSoftBrush") : Brushes.WhiteSmoke;
-                    Brush actedFg = lic.ShowWarning ? (Brush)FindResource("WarnBrush") : new SolidColorBrush(Color.FromRgb(0x1E, 0x40, 0xAF));
-                    TrialBar.Background = actedBg;
-                    TrialText.Foreground = actedFg;
+                    TrialBar.Background = lic.ShowWarning ? (Brush)FindResource("WarnSoftBrush") : Brushes.WhiteSmoke;
+                    TrialText.Foreground = lic.ShowWarning ? (Brush)FindResource("WarnBrush") : new SolidColorBrush(Color.FromRgb(0x1E, 0x40, 0xAF));
                     break;
 
                 case LicenseManager.LicenseState.Trial:
