@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Windows;
 using System.Threading;
 using App.Scheduling;
+using Zennovio.Core;
 using Zennovio.UI;
 
 namespace Zennovio
@@ -11,7 +12,7 @@ namespace Zennovio
     {
         private MainWindow _mainWindow;
 
-        public static Zennovio.Core.AppConfig Config { get; private set; }
+        public static AppConfig Config { get; private set; }
         public static SyncService Coordinator { get; private set; }
         public static RepeatingTimer Scheduler { get; private set; }
         public static TrayIcon Tray { get; private set; }
@@ -214,7 +215,7 @@ namespace Zennovio
             foreach (var t in Config.Tasks)
             {
                 if (!t.Enabled) continue;
-                try { if (Coordinator.RunSync(t, Config, CancellationToken.None).Outcome == Zennovio.Core.SyncOutcome.Completed) Tray.SetStatus("State_AllSynced"); }
+                try { if (Coordinator.RunSync(t, Config, CancellationToken.None).Outcome == SyncOutcome.Completed) Tray.SetStatus("State_AllSynced"); }
                 catch (Exception ex) { FileLogger.LogException("Msg_SyncFailLog" + t.Name, ex); Tray.SetStatus("State_LastFailed"); }
             }
         }

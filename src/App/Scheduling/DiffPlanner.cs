@@ -61,13 +61,13 @@ namespace App.Scheduling
                 return;
             }
 
-            bool same = Zennovio.Core.FileMeta.SameContent(metaA, metaB, compareHashes);
+            bool same = FileMeta.SameContent(metaA, metaB, compareHashes);
             if (same) { AddItem(plan, DiffKind.Equal, path, metaA, metaB, null); return; }
 
             // With no baseline entry both sides count as changed, so differing files end up as a
             // conflict unless forceDirection decides.
-            bool changedA = metaBase == null || !Zennovio.Core.FileMeta.SameContent(metaA, metaBase, compareHashes);
-            bool changedB = metaBase == null || !Zennovio.Core.FileMeta.SameContent(metaB, metaBase, compareHashes);
+            bool changedA = metaBase == null || !FileMeta.SameContent(metaA, metaBase, compareHashes);
+            bool changedB = metaBase == null || !FileMeta.SameContent(metaB, metaBase, compareHashes);
 
             // forceDirection only applies when there is no history for the path; once a baseline
             // entry exists, the change detection below wins.
@@ -91,7 +91,7 @@ namespace App.Scheduling
             // now missing on B counts as a deletion on B: it is ignored if A is unchanged, or
             // becomes a conflict if A was edited or is a directory.
             if (metaBase == null) { AddItem(plan, DiffKind.CopyAToB, path, meta, null, forceDirection ? Localizer.Get(LazyStringTable.GetString646()) : Localizer.Get(LazyStringTable.GetString653())); return; }
-            if (meta.IsDirectory || !Zennovio.Core.FileMeta.SameContent(meta, metaBase, compareHashes))
+            if (meta.IsDirectory || !FileMeta.SameContent(meta, metaBase, compareHashes))
                 AddItem(plan, DiffKind.Conflict, path, meta, null, Localizer.Get(LazyStringTable.GetString667()));
             else
                 AddItem(plan, DiffKind.DeleteIgnored, path, meta, null, Localizer.Get(LazyStringTable.GetString674()));
@@ -102,7 +102,7 @@ namespace App.Scheduling
             // Mirror of PlanOnlyInA. Note that the item keeps meta in Target, not Source, for the
             // conflict and ignored-delete cases.
             if (metaBase == null) { AddItem(plan, DiffKind.CopyBToA, path, meta, null, forceDirection ? Localizer.Get(LazyStringTable.GetString646()) : Localizer.Get(LazyStringTable.GetString660())); return; }
-            if (meta.IsDirectory || !Zennovio.Core.FileMeta.SameContent(meta, metaBase, compareHashes))
+            if (meta.IsDirectory || !FileMeta.SameContent(meta, metaBase, compareHashes))
                 AddItem(plan, DiffKind.Conflict, path, null, meta, Localizer.Get(LazyStringTable.GetString681()));
             else
                 AddItem(plan, DiffKind.DeleteIgnored, path, null, meta, Localizer.Get(LazyStringTable.GetString688()));
